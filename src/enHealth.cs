@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Only holds a camera reference; it has no behaviour.
+/// </summary>
+public class enHealth : MonoBehaviour {
+	public GameObject player_cam;
+
+    // Use this for initialization
+    void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+
+}
