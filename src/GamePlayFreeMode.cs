@@ -95,8 +95,10 @@ public class GamePlayFreeMode : MonoBehaviour {
 	{
 		scores_text.text = "Scores: " + PlayerPrefs.GetInt ("score");
 		
-		// Nothing in this class sets levelFail to true, so the fail dialog opens only if something
-		// outside this class changes it.
+		if (playHealth.Player_health <= 0 || PlayerPrefs.GetFloat("stemina") <= 0 || PlayerPrefs.GetFloat("hungry") <= 0)
+		{
+			levelFail = true;
+		}
 		if(levelFail)
 		{
 			Time.timeScale = 0;

@@ -748,7 +748,7 @@ public class meenu : MonoBehaviour {
 	{
         playClip();
 
-        isStroy = true;
+        isStroyMode = true;
     }
 
     #endregion
@@ -786,7 +786,7 @@ public class meenu : MonoBehaviour {
 
             Quit_Dialog.SetActive(false);
             
-            Stroy_dialog.SetActive(false);
+            Sking_Dialog.SetActive(false);
             Family_dialog.SetActive(false);
             menu_pannel.SetActive(true);
             Story_Mode_Dialog.SetActive(false);

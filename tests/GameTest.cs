@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts the program as the host does, from empty PlayerPrefs and fresh statics, and
+/// gives the host's commands; what the game prints is kept in Output.
+/// </summary>
+public abstract class GameTest : IDisposable {
+
+	readonly StringWriter output = new StringWriter ();
+	readonly TextWriter console = Console.Out;
+
+	protected GameTest () {
+		Console.SetOut (output);
+		PlayerPrefs.DeleteAll ();
+		Time.timeScale = 1;
+		foreach (Type target in typeof (LOne).Assembly.GetTypes ().Where (t => t.GetField ("Level2_nos") != null || t.GetField ("Level1_nos") != null)) {
+			target.TypeInitializer.Invoke (null, null);
+		}
+		foreach (FieldInfo counter in typeof (Emerald_Animal_AI).GetFields (BindingFlags.Public | BindingFlags.Static)) {
+			counter.SetValue (null, 0);
+		}
+		EnemyTrig.isPlayer_trig = false;
+		ButtonLongPress.newtimePressStarted = 0;
+		foreach (string axis in new[] { "Mouse X", "Mouse Y", "Mouse" }) {
+			Input.SetAxis (axis, 0);
+		}
+	}
+
+	public void Dispose () {
+		Console.SetOut (console);
+	}
+
+	protected string Output => output.ToString ();
+
+	/// <summary>Starts at the menu, as the program does, then gives each command.</summary>
+	protected void Play (params string[] commands) {
+		Program.Start ();
+		Run (commands);
+	}
+
+	protected void Run (params string[] commands) {
+		foreach (string command in commands) {
+			Program.Execute (command);
+		}
+	}
+
+	protected static GameObject Get (string name) {
+		return PlayerLoop.Find (name);
+	}
+
+	protected static T Get<T> (string name) {
+		return Get (name).GetComponent<T> ();
+	}
+
+	protected static string Shown (string name) {
+		return Program.Describe (Get (name));
+	}
+
+	protected static bool Active (string name) {
+		return Get (name).activeSelf;
+	}
+}
