@@ -77,12 +77,15 @@ public static class Program {
 		return float.Parse (word, CultureInfo.InvariantCulture);
 	}
 
-	/// <summary>A public method of the object, or else of its first component that has it.</summary>
+	/// <summary>A public method of the object, or else of its first component that has it; the last parameter takes the rest of the words.</summary>
 	static void Call (GameObject go, string name, string[] values) {
 		foreach (object target in new object[] { go }.Concat (go.components)) {
-			MethodInfo method = target.GetType ().GetMethods ().FirstOrDefault (m => m.Name == name && m.GetParameters ().Length == values.Length);
+			MethodInfo method = target.GetType ().GetMethods ().FirstOrDefault (m => m.Name == name
+				&& (m.GetParameters ().Length == 0 ? values.Length == 0 : values.Length >= m.GetParameters ().Length));
 			if (method != null) {
-				object[] parameters = method.GetParameters ().Select ((p, i) => Convert.ChangeType (values[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray ();
+				int last = method.GetParameters ().Length - 1;
+				string[] words = last < 0 ? values : values.Take (last).Append (string.Join (" ", values.Skip (last))).ToArray ();
+				object[] parameters = method.GetParameters ().Select ((p, i) => Convert.ChangeType (words[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray ();
 				try {
 					method.Invoke (target, parameters);
 				} catch (TargetInvocationException e) {

@@ -13,6 +13,11 @@ using Xunit;
 /// </summary>
 public abstract class GameTest : IDisposable {
 
+	/// <summary>The level targets as the game starts with them; a clear sets its targets to 0.</summary>
+	static readonly (FieldInfo, object)[] targets = typeof (LOne).Assembly.GetTypes ()
+		.Select (t => t.GetField ("Level2_nos") ?? t.GetField ("Level1_nos")).Where (f => f != null)
+		.Select (f => (f, f.GetValue (null))).ToArray ();
+
 	readonly StringWriter output = new StringWriter ();
 	readonly TextWriter console = Console.Out;
 
@@ -20,8 +25,8 @@ public abstract class GameTest : IDisposable {
 		Console.SetOut (output);
 		PlayerPrefs.DeleteAll ();
 		Time.timeScale = 1;
-		foreach (Type target in typeof (LOne).Assembly.GetTypes ().Where (t => t.GetField ("Level2_nos") != null || t.GetField ("Level1_nos") != null)) {
-			target.TypeInitializer.Invoke (null, null);
+		foreach ((FieldInfo field, object value) in targets) {
+			field.SetValue (null, value);
 		}
 		foreach (FieldInfo counter in typeof (Emerald_Animal_AI).GetFields (BindingFlags.Public | BindingFlags.Static)) {
 			counter.SetValue (null, 0);
@@ -35,6 +40,7 @@ public abstract class GameTest : IDisposable {
 
 	public void Dispose () {
 		Console.SetOut (console);
+		Assert.DoesNotContain ("cannot ", Output);
 	}
 
 	protected string Output => output.ToString ();
