@@ -114,7 +114,7 @@ public static class Program {
 		throw new ArgumentException ("no member " + name);
 	}
 
-	public static string Describe (GameObject go) {
+	static string Describe (GameObject go) {
 		string line = go.name + (go.activeSelf ? " active " : " inactive ") + go.transform.position + " tag=" + go.tag;
 		Text text = go.GetComponent<Text> ();
 		Image image = go.GetComponent<Image> ();

@@ -65,10 +65,6 @@ public abstract class GameTest : IDisposable {
 		return Get (name).GetComponent<T> ();
 	}
 
-	protected static string Shown (string name) {
-		return Program.Describe (Get (name));
-	}
-
 	protected static bool Active (string name) {
 		return Get (name).activeSelf;
 	}

@@ -35,16 +35,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>At the end of the frame, or at once outside a frame.</summary>
-		internal static void RequestLoad (int index)
+		public static void Load (int index)
 		{
 			levelToLoad = index;
 			if (!inFrame)
 				LoadRequested ();
-		}
-
-		public static void Load (int index)
-		{
-			RequestLoad (index);
 		}
 
 		static void LoadRequested ()

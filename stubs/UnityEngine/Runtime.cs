@@ -74,7 +74,7 @@ namespace UnityEngine
 
 		public static void LoadLevel (int index)
 		{
-			PlayerLoop.RequestLoad (index);
+			PlayerLoop.Load (index);
 		}
 
 		public static void Quit ()
