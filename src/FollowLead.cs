@@ -95,15 +95,16 @@ public class FollowLead : MonoBehaviour {
     void Update () 
 
     {
-		// Each frame the leader plays its attack, this coroutine restarts, so child_attack stays
-		// false and only turns true one second after the leader's last attack frame.
-		if (leadingplayer.GetComponent<Animation> ().IsPlaying (attack.name)) 
+		// The coroutine starts once as the attack clip begins, so child_attack turns true one
+		// second into each attack.
+		if (leadingplayer.GetComponent<Animation> ().IsPlaying (attack.name) && !beingHandled) 
 		{ 
 
 			 
 					StartCoroutine(delayAginAtackimg());
 
 		}
+		beingHandled = leadingplayer.GetComponent<Animation> ().IsPlaying (attack.name);
 
 
        if(EnemyTrig.isPlayer_trig)

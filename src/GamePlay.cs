@@ -343,6 +343,7 @@ public class GamePlay : MonoBehaviour {
 	public void HandleInterstitialClosed(object sender, System.EventArgs args)
 	{
 		print ("HandleInterstitialClosed event received");
+		interstitial.LoadAd (new AdRequest.Builder ().Build ());
 	}
 	public void HandleInterstitialLeftApplication(object sender, System.EventArgs args)
 	{
@@ -671,9 +672,9 @@ public class GamePlay : MonoBehaviour {
 			Level_Image.GetComponent<Image> ().sprite = chicken;
 			Level_Image2.GetComponent<Image> ().sprite = rabit;
 
-			// Two-target levels clear only when both counters equal their targets in the same
-			// frame.
-			if (Emerald_Animal_AI.chucken_counter == LTen1.Level2_nos && Emerald_Animal_AI.rabbit_counter == LTen2.Level2_nos) {
+			// Two-target levels clear once both counters have reached their targets; isKilled keeps
+			// the clear from firing again.
+			if (!isKilled && Emerald_Animal_AI.chucken_counter >= LTen1.Level2_nos && Emerald_Animal_AI.rabbit_counter >= LTen2.Level2_nos) {
 				LTen1.Level2_nos = 0;
 				LTen2.Level2_nos = 0;
 				isKilled =  true;
@@ -691,7 +692,7 @@ public class GamePlay : MonoBehaviour {
 			Level_Image.GetComponent<Image> ().sprite = rabit;
 			Level_Image2.GetComponent<Image> ().sprite = sheep;
 
-			if (Emerald_Animal_AI.sheeps_counter == LEleven2.Level2_nos && Emerald_Animal_AI.rabbit_counter == LEleven1.Level2_nos) {
+			if (!isKilled && Emerald_Animal_AI.sheeps_counter >= LEleven2.Level2_nos && Emerald_Animal_AI.rabbit_counter >= LEleven1.Level2_nos) {
 				LEleven1.Level2_nos = 0;
 				LEleven2.Level2_nos = 0;
 				isKilled =  true;
@@ -709,7 +710,7 @@ public class GamePlay : MonoBehaviour {
 			Level_Image.GetComponent<Image> ().sprite = Pig;
 			Level_Image2.GetComponent<Image> ().sprite = chicken;
 
-			if (Emerald_Animal_AI.chucken_counter == LTwelve2.Level2_nos && Emerald_Animal_AI.pig_counter == LTwelve1.Level2_nos) {
+			if (!isKilled && Emerald_Animal_AI.chucken_counter >= LTwelve2.Level2_nos && Emerald_Animal_AI.pig_counter >= LTwelve1.Level2_nos) {
 				LTwelve1.Level2_nos = 0;
 				LTwelve2.Level2_nos = 0;
 				isKilled =  true;
@@ -727,7 +728,7 @@ public class GamePlay : MonoBehaviour {
 			Level_Image.GetComponent<Image> ().sprite = gazelle;
 			Level_Image2.GetComponent<Image> ().sprite = rhino;
 
-			if (Emerald_Animal_AI.rhino_counter == LThirteen2.Level2_nos && Emerald_Animal_AI.ghazali_counter == LThirteen1.Level2_nos) {
+			if (!isKilled && Emerald_Animal_AI.rhino_counter >= LThirteen2.Level2_nos && Emerald_Animal_AI.ghazali_counter >= LThirteen1.Level2_nos) {
 				LThirteen1.Level2_nos = 0;
 				LThirteen2.Level2_nos = 0;
 				isKilled =  true;
@@ -744,7 +745,7 @@ public class GamePlay : MonoBehaviour {
 			Level_Image.GetComponent<Image> ().sprite = elephant;
 			Level_Image2.GetComponent<Image> ().sprite = Pig;
 
-			if (Emerald_Animal_AI.elephant_counter == Lfourteen1.Level2_nos && Emerald_Animal_AI.pig_counter == Lfourteen2.Level2_nos) {
+			if (!isKilled && Emerald_Animal_AI.elephant_counter >= Lfourteen1.Level2_nos && Emerald_Animal_AI.pig_counter >= Lfourteen2.Level2_nos) {
 				Lfourteen1.Level2_nos = 0;
 				Lfourteen2.Level2_nos = 0;
 				isKilled =  true;
@@ -761,7 +762,7 @@ public class GamePlay : MonoBehaviour {
 			Level_Image.GetComponent<Image> ().sprite = rhino;
 			Level_Image2.GetComponent<Image> ().sprite = rabit;
 
-			if (Emerald_Animal_AI.rhino_counter == Lfifteen1.Level2_nos && Emerald_Animal_AI.rabbit_counter == Lfifteen2.Level2_nos) {
+			if (!isKilled && Emerald_Animal_AI.rhino_counter >= Lfifteen1.Level2_nos && Emerald_Animal_AI.rabbit_counter >= Lfifteen2.Level2_nos) {
 				Lfifteen1.Level2_nos = 0;
 				Lfifteen2.Level2_nos = 0;
 				isKilled =  true;
@@ -807,9 +808,8 @@ public class GamePlay : MonoBehaviour {
 			}
 		}
 		
-		// Like the fail case, an ad is tried on every frame while the game stays paused, until
-		// Reesume clears the flag.
-		if(isPusedGame)
+		// The pause dialog opens, and an ad is tried, once a pause: Reesume hides the dialog again.
+		if(isPusedGame && !GAmePause_d.activeSelf)
 		{
 			
 			ui_gplay.SetActive(false);

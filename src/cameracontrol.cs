@@ -67,9 +67,9 @@ public class cameracontrol : MonoBehaviour
 			RaycastHit hit;
 			if (Physics.Linecast(target.position, transform.position, out hit))
 			{
-				// The pull-in happens after the clamp, so distance can drop below distanceMin. The
-				// reduced value is stored and carries into the next frame.
-				distance -=  hit.distance;
+				// The camera is pulled in to the hit point after the clamp, so distance can drop below
+				// distanceMin. The reduced value is stored and carries into the next frame.
+				distance =  hit.distance;
 			}
 
 			Vector3 negDistance = new Vector3(0.0f, 0.0f, -distance);

@@ -18,6 +18,9 @@ public class PlayTests : GameTest {
 		Assert.False (Active ("ui_gplay"));
 		Assert.Equal (0, Time.timeScale);
 		Assert.Contains ("unity ad shown", Output.Substring (outputBefore));
+		int shown = Output.Length;
+		Run ("frames 5");
+		Assert.DoesNotContain ("unity ad shown", Output.Substring (shown));
 	}
 
 	[Fact]
@@ -69,8 +72,8 @@ public class PlayTests : GameTest {
 		AssertCleared (before);
 
 		Emerald_Animal_AI.rabbit_counter = 4;
-		Mission (9, "call GamePlay Start_mission", "call GamePlay Next", "call chicken1 Damage 20", "call chicken2 Damage 20", "call rabbit1 Damage 20", "frames");
-		Assert.Equal ("2/2", Get<Text> ("Level_mission").text);
+		Mission (9, "call GamePlay Start_mission", "call GamePlay Next", "call chicken1 Damage 20", "call chicken2 Damage 20", "call chicken3 Damage 20", "call rabbit1 Damage 20", "frames");
+		Assert.Equal ("3/2", Get<Text> ("Level_mission").text);
 		Assert.Equal ("5/6", Get<Text> ("Level_mission2").text);
 		Assert.Equal ("rabit", Get<Image> ("Level_Image2").sprite.name);
 		before = Output.Length;
@@ -119,12 +122,18 @@ public class PlayTests : GameTest {
 		Assert.True (Active ("GAmePause_d"));
 		Assert.False (Active ("ui_gplay"));
 		Assert.Equal (0, Time.timeScale);
+		int before = Output.Length;
+		Run ("frames 5");
+		Assert.DoesNotContain ("unity ad shown", Output.Substring (before));
 		Run ("call GamePlay Reesume", "frames");
 		Assert.False (Active ("GAmePause_d"));
 		Assert.True (Active ("ui_gplay"));
 		Assert.Equal (1, Time.timeScale);
 
-		Run ("call GamePlay Pause_Game", "call GamePlay Restart");
+		before = Output.Length;
+		Run ("call GamePlay Pause_Game", "frames");
+		Assert.Contains ("unity ad shown", Output.Substring (before));
+		Run ("call GamePlay Restart");
 		Assert.Equal (1, Time.timeScale);
 		Assert.EndsWith ("loaded scene 2\n", Output.Replace ("\r", ""));
 		Run ("frames", "call GamePlay Goto_menu");

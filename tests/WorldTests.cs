@@ -52,16 +52,18 @@ public class WorldTests : GameTest {
 
 		Emerald_Animal_AI rabbit = Get<Emerald_Animal_AI> ("rabbit5");
 		Animation moves = Get<Animation> ("Family");
-		for (int frame = 0; frame < 600 && rabbit.health == 20; frame++) {
+		for (int frame = 0; frame < 600 && !moves.IsPlaying ("attack"); frame++) {
+			Run ("frames");
+		}
+		Assert.True (Vector3.Distance (Position ("Family"), Position ("rabbit5")) <= 2);
+		int bite = 0;
+		for (; bite < 90 && rabbit.health == 20; bite++) {
 			Run ("frames");
 		}
 		Assert.Equal (11, rabbit.health);
-		Assert.True (moves.IsPlaying ("attack"));
-		Assert.True (Vector3.Distance (Position ("Family"), Position ("rabbit5")) <= 2);
-		Run ("frames 60");
-		Assert.Equal (11, rabbit.health);
+		Assert.InRange (bite, 30, 34);
 
-		Run ("frames 240");
+		Run ("frames 3");
 		Assert.Equal ("died", Get ("rabbit5").tag);
 		Assert.Equal (1, Emerald_Animal_AI.rabbit_counter);
 		Assert.Equal ("1/2", Get<Text> ("Level_mission").text);
@@ -73,8 +75,8 @@ public class WorldTests : GameTest {
 
 	[Fact]
 	public void The_camera_orbits_zooms_and_pulls_in_before_a_box () {
-		World ("move chicken1 0 0 -3", "frames");
-		Assert.Equal (new Vector3 (0, 0, -2.5f).ToString (), Position ("Camera").ToString ());
+		World ("move chicken1 0 0 -4", "frames");
+		Assert.Equal (new Vector3 (0, 0, -3.5f).ToString (), Position ("Camera").ToString ());
 
 		Run ("move chicken1 -90 0 -90", "set Camera distance 5", "axis Mouse X 1", "frames");
 		Assert.Equal (5, Vector3.Distance (Position ("Camera"), Position ("Player")), 3);
