@@ -97,14 +97,15 @@ public class FollowLead : MonoBehaviour {
     {
 		// The coroutine starts once as the attack clip begins, so child_attack turns true one
 		// second into each attack.
-		if (leadingplayer.GetComponent<Animation> ().IsPlaying (attack.name) && !beingHandled) 
+		bool attacking = leadingplayer.GetComponent<Animation> ().IsPlaying (attack.name);
+		if (attacking && !beingHandled) 
 		{ 
 
 			 
 					StartCoroutine(delayAginAtackimg());
 
 		}
-		beingHandled = leadingplayer.GetComponent<Animation> ().IsPlaying (attack.name);
+		beingHandled = attacking;
 
 
        if(EnemyTrig.isPlayer_trig)
