@@ -165,15 +165,13 @@ public class GamePlay : MonoBehaviour {
 		Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
 	
 
-		string adUnitId = interstialID;
-		
 		// Any earlier interstitial is destroyed first so that only one instance holds event
 		// handlers.
 		if (interstitial != null) {
 			interstitial.Destroy ();
 		}
 		
-		interstitial = new InterstitialAd (adUnitId);
+		interstitial = new InterstitialAd (interstialID);
 		
 		// Called when an ad request has successfully loaded.
 		interstitial.OnAdLoaded += HandleInterstitialLoaded;
@@ -185,8 +183,7 @@ public class GamePlay : MonoBehaviour {
 		interstitial.OnAdClosed += HandleInterstitialClosed;
 		// Called when the ad click caused the user to leave the application.
 		interstitial.OnAdLeavingApplication += HandleInterstitialLeftApplication;
-		AdRequest request = new AdRequest.Builder().Build();
-		interstitial.LoadAd (request);
+		interstitial.LoadAd (new AdRequest.Builder().Build());
 		// Anything other than the exact string "True", including a missing key, hides the object.
 		if (PlayerPrefs.GetString ("ChildGranted") == "True") {
 

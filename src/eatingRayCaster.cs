@@ -24,7 +24,6 @@ public class eatingRayCaster : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        Vector3 RayCastOffSet = RayCastPoint.TransformDirection(Vector3.forward);
         if (Physics.Raycast(RayCastPoint.transform.position, RayCastPoint.transform.forward, out hit, lookDistance, layermsk))
         {
             print("ray");

@@ -143,11 +143,9 @@ public class meenu : MonoBehaviour {
         #region GoogleAds
 
         // Initialize the Google Mobile Ads SDK.
-        string appId = AppID;
-        GoogleMobileAds.Api.MobileAds.Initialize(appId);
+        GoogleMobileAds.Api.MobileAds.Initialize(AppID);
 
         #region Interstitial
-        string adUnitId = interstialID;
         // Clean up interstitial ad before creating a new one.
         if (this.interstitial != null)
         {
@@ -155,7 +153,7 @@ public class meenu : MonoBehaviour {
         }
 
         // Create an interstitial.
-        this.interstitial = new InterstitialAd(adUnitId);
+        this.interstitial = new InterstitialAd(interstialID);
 
         // Register for ad events.
         this.interstitial.OnAdLoaded += this.HandleInterstitialLoaded;
@@ -217,9 +215,7 @@ public class meenu : MonoBehaviour {
         #region loading_text
         Random rnd = new Random();
         // Picks a random biome line for the loading panel. This throws if biomes is empty.
-        int index = rnd.Next(biomes.Length);
-        string text = biomes[index];
-        loading_text.text = text;
+        loading_text.text = biomes[rnd.Next(biomes.Length)];
         #endregion
 
         // Restores normal time in case a previous scene left the game paused.
