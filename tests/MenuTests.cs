@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The menu's jobs (scene 0, meenu), each as a player gives them to the host.</summary>
+/// <summary>What a player does in the menu (scene 0, meenu), given to the host as commands.</summary>
 public class MenuTests : GameTest {
 
 	[Fact]

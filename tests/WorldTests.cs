@@ -22,12 +22,12 @@ public class WorldTests : GameTest {
 		Vector3 from = Position ("Family");
 		Animation moves = Get<Animation> ("Family");
 		Run ("frames");
-		Assert.Equal (4f / 30, Vector3.Distance (from, Position ("Family")), 3);
+		Assert.Equal (4 * PlayerLoop.Step, Vector3.Distance (from, Position ("Family")), 3);
 		Assert.True (moves.IsPlaying ("walk"));
 
 		from = Position ("Family");
 		Run ("set Player _running true", "frames");
-		Assert.Equal (7f / 30, Vector3.Distance (from, Position ("Family")), 3);
+		Assert.Equal (7 * PlayerLoop.Step, Vector3.Distance (from, Position ("Family")), 3);
 		Assert.True (moves.IsPlaying ("run"));
 
 		Run ("frames 150");

@@ -37,7 +37,7 @@ namespace UnityEngine
 		public GameObject (string name)
 		{
 			this.name = name;
-			transform = (Transform)AddComponent (typeof (Transform));
+			transform = AddComponent<Transform> ();
 			PlayerLoop.objects.Add (this);
 		}
 
@@ -113,11 +113,6 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler (value.x, value.y, value.z); }
 		public Vector3 forward => rotation * Vector3.forward;
-
-		public Vector3 TransformDirection (Vector3 direction)
-		{
-			return rotation * direction;
-		}
 
 		/// <summary>Turns the forward axis toward the point, with no roll.</summary>
 		public void LookAt (Vector3 worldPosition)
